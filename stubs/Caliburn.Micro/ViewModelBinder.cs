@@ -28,7 +28,8 @@ namespace Caliburn.Micro
                 window.SetBinding(Window.TitleProperty, OneWay("DisplayName", model));
             }
 
-            foreach (var element in NamedElements(view))
+            // collected first: binding puts child views into the tree, whose elements belong to their own models
+            foreach (var element in NamedElements(view).ToList())
             {
                 var property = model.GetType().GetProperty(element.Name);
                 var method = model.GetType().GetMethods().FirstOrDefault(m => m.Name == element.Name);
