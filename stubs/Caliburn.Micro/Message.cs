@@ -74,10 +74,16 @@ namespace Caliburn.Micro
                         return;
                     }
                     var context = new ActionExecutionContext { EventArgs = e, Source = _source };
-                    var arguments = method.GetParameters().Select((parameter, i) => i < _parameters.Count
+                    var parameters = method.GetParameters();
+                    var arguments = parameters.Select((parameter, i) => i < _parameters.Count
                         ? Argument(_parameters[i], parameter.ParameterType, context)
-                        : parameter.HasDefaultValue ? parameter.DefaultValue : null);
-                    method.Invoke(target, arguments.ToArray());
+                        : parameter.HasDefaultValue ? parameter.DefaultValue : null).ToArray();
+                    // an element leaving the tree may still raise events with a data context that isn't its item any more
+                    if (arguments.Where((argument, i) => argument != null && !parameters[i].ParameterType.IsInstanceOfType(argument)).Any())
+                    {
+                        return;
+                    }
+                    method.Invoke(target, arguments);
                     return;
                 }
             }

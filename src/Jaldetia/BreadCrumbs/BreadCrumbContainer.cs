@@ -1,14 +1,17 @@
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
+using System.Windows;
 using System.Windows.Data;
+using System.Windows.Media;
 using Dial.Tgl.Data.Model.Marketing;
 
 namespace Dial.Tgl.Plugin.Gui.BreadCrumbs
 {
     public class BreadCrumbContainer : IEnumerable<BreadCrumb>
     {
-        private readonly double _maxWidth;
+        private double _maxWidth;
         private readonly string _shortString;
         private readonly List<BreadCrumb> _trail;
 
@@ -26,6 +29,9 @@ namespace Dial.Tgl.Plugin.Gui.BreadCrumbs
 
         public void SetMaxWidth(double actualWidth)
         {
+            _maxWidth = actualWidth;
+            FitToMaxWidth();
+            CollectionViewSource.GetDefaultView(this).Refresh();
         }
 
         public void SetCrumb(HierarchyElement hierarchyElement)
@@ -34,6 +40,7 @@ namespace Dial.Tgl.Plugin.Gui.BreadCrumbs
             var elements = hierarchyElement.GetParentList().AsEnumerable().Reverse().Select(element => new BreadCrumb(element));
             _trail.Clear();
             _trail.AddRange(elements);
+            FitToMaxWidth();
             CollectionViewSource.GetDefaultView(this).Refresh();
         }
 
@@ -55,6 +62,31 @@ namespace Dial.Tgl.Plugin.Gui.BreadCrumbs
                     break;
                 }
             }
+        }
+
+        /// <summary>
+        /// Gives each crumb its full name back, then shortens the trail while its text is wider than the maximum
+        /// </summary>
+        private void FitToMaxWidth()
+        {
+            foreach (var breadCrumb in _trail)
+            {
+                breadCrumb.IsShortened = false;
+                breadCrumb.ResetDisplayName();
+            }
+
+            while (GetTrailWidth() > _maxWidth && _trail.Skip(1).Take(_trail.Count - 2).Any(crumb => !crumb.IsShortened))
+            {
+                Shorten();
+            }
+        }
+
+        private double GetTrailWidth()
+        {
+            var typeface = new Typeface(SystemFonts.MessageFontFamily, SystemFonts.MessageFontStyle, SystemFonts.MessageFontWeight, FontStretches.Normal);
+            var text = new FormattedText(string.Concat(_trail.Select(crumb => crumb.DisplayName)), CultureInfo.CurrentUICulture,
+                FlowDirection.LeftToRight, typeface, SystemFonts.MessageFontSize, Brushes.Black, 1.0);
+            return text.WidthIncludingTrailingWhitespace;
         }
 
         IEnumerator<BreadCrumb> IEnumerable<BreadCrumb>.GetEnumerator()
