@@ -33,15 +33,9 @@ namespace Caliburn.Micro
         {
         }
 
-        protected virtual object GetInstance(Type service, string key)
-        {
-            return Activator.CreateInstance(service);
-        }
+        protected abstract object GetInstance(Type service, string key);
 
-        protected virtual IEnumerable<object> GetAllInstances(Type service)
-        {
-            return new[] { Activator.CreateInstance(service) };
-        }
+        protected abstract IEnumerable<object> GetAllInstances(Type service);
 
         protected virtual void OnStartup(object sender, StartupEventArgs e)
         {
@@ -62,7 +56,7 @@ namespace Caliburn.Micro
     /// <summary>Stand-in for Caliburn.Micro: the instance lookups that the bootstrapper routes</summary>
     public static class IoC
     {
-        public static Func<Type, string, object> GetInstance = (service, key) => Activator.CreateInstance(service);
-        public static Func<Type, IEnumerable<object>> GetAllInstances = service => new[] { Activator.CreateInstance(service) };
+        public static Func<Type, string, object> GetInstance;
+        public static Func<Type, IEnumerable<object>> GetAllInstances;
     }
 }

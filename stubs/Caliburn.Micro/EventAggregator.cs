@@ -6,11 +6,7 @@ using System.Linq;
 
 namespace Caliburn.Micro
 {
-    public interface IHandle
-    {
-    }
-
-    public interface IHandle<TMessage> : IHandle
+    public interface IHandle<TMessage>
     {
         void Handle(TMessage message);
     }

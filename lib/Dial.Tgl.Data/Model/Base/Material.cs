@@ -7,11 +7,6 @@ namespace Dial.Tgl.Data.Model.Base
     /// </summary>
     public class Material : TranslatableObject, IMaterial
     {
-        /// <summary>
-        /// The id
-        /// </summary>
-        public int Id { get; set; }
-
         /// <inheritdoc />
         public MaterialType MaterialType { get; set; }
 

@@ -115,7 +115,6 @@ namespace Dial.Tgl.Data.Repository.SqlCompact
                 var id = r.GetInt32(0);
                 materials[id] = new Material
                 {
-                    Id = id,
                     MaterialType = ParseEnum<MaterialType>(r.GetString(1)),
                     Transmission = r.GetDouble(2),
                     ColorR = r.GetDouble(3),
