@@ -39,6 +39,7 @@ namespace Dial.Tgl.Plugin.Gui
                 return null;
             }
 
+            using (resourceInfo.Stream)
             using (var ms = new MemoryStream())
             {
                 resourceInfo.Stream.CopyTo(ms);

@@ -51,7 +51,7 @@ namespace Dial.Tgl.Plugin.Gui.Configuration
         {
             CurrentLCID = ValidateLCID(lcid);
 
-            var culture = new CultureInfo(lcid);
+            var culture = new CultureInfo(CurrentLCID);
             Thread.CurrentThread.CurrentCulture = culture;
             Thread.CurrentThread.CurrentUICulture = culture;
             CultureInfo.DefaultThreadCurrentCulture = culture;

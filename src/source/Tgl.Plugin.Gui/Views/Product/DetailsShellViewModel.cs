@@ -107,6 +107,8 @@ namespace Dial.Tgl.Plugin.Gui.ViewModels.Product
 
         private DdlsToDcfSender _ddlsToDcfSender;
 
+        private Task _initDcfTask;
+
         #region construct
 
         /// <summary>
@@ -120,7 +122,7 @@ namespace Dial.Tgl.Plugin.Gui.ViewModels.Product
             ActivateItem(new TabDescriptionViewModel(DayLightSystem));
             ActivateItem(new TabShellViewModel(DayLightSystem));
             ChangeActiveItem(Items[0], false);
-            Task.Factory.StartNew(() =>
+            _initDcfTask = Task.Factory.StartNew(() =>
             {
                 InitDcf();
                 CheckIfDialuxIsRunning();
@@ -160,7 +162,7 @@ namespace Dial.Tgl.Plugin.Gui.ViewModels.Product
         {
             try
             {
-                var tempFile = Path.GetTempFileName() + ".pdf";
+                var tempFile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".pdf");
                 File.WriteAllBytes(tempFile, pdfFile.Content);
                 System.Diagnostics.Process.Start(tempFile);
                 _tempFiles.Add(tempFile);
@@ -175,15 +177,18 @@ namespace Dial.Tgl.Plugin.Gui.ViewModels.Product
         {
             try
             {
-                _tempFiles.ForEach(File.Delete);
-                _tempFiles.Clear();
-                _dxRunningCts.Cancel();
-                _ddlsToDcfSender.Dispose();
+                _initDcfTask.ContinueWith(task =>
+                {
+                    _dxRunningCts.Cancel();
+                    _ddlsToDcfSender.Dispose();
+                });
 
                 foreach (var screen in Items.ToList())
                 {
                     screen.TryClose();
                 }
+                _tempFiles.ForEach(File.Delete);
+                _tempFiles.Clear();
             }
             catch (Exception ex)
             {

@@ -54,6 +54,8 @@ namespace Dial.Tgl.Plugin.Gui.ViewModels.Search.Hierarchy
 
         #endregion
 
+        private bool _isClosing;
+
         /// <summary>
         /// Initializes a new instance of the <see cref="HierarchyShellViewModel" /> class.
         /// </summary>
@@ -65,6 +67,10 @@ namespace Dial.Tgl.Plugin.Gui.ViewModels.Search.Hierarchy
         public override void DeactivateItem(IScreen screen, bool close)
         {
             base.DeactivateItem(screen, close);
+            if (_isClosing)
+            {
+                return;
+            }
             if (screen is PictureSearchViewModel &&
                 (screen as PictureSearchViewModel).SelectedArticle != null)
             {
@@ -115,10 +121,12 @@ namespace Dial.Tgl.Plugin.Gui.ViewModels.Search.Hierarchy
 
         public override void TryClose(bool? dialogResult = null)
         {
+            _isClosing = true;
             foreach (var screen in Items.ToList())
             {
                 screen.TryClose();
             }
+            base.TryClose(dialogResult);
         }
     }
 }

@@ -250,10 +250,16 @@ namespace Dial.Tgl.Plugin.Gui.ViewModels.Basic
 
             progressWindow.Show();
 
-            var result = await downloadTask;
-
-            if (progressWindow.IsLoaded)
-                progressWindow.Close();
+            DownloadResult result;
+            try
+            {
+                result = await downloadTask;
+            }
+            finally
+            {
+                if (progressWindow.IsLoaded)
+                    progressWindow.Close();
+            }
 
             if (!result.IsValid)
             {
