@@ -61,22 +61,22 @@ namespace Dial.Tgl.Plugin.Gui
 
         public static string GetDbFolder()
         {
-            var dateifad = Environment.GetFolderPath(SpecialFolder.CommonApplicationData);
-            var addInPath = Path.Combine(dateifad, "RalneRen Plugins", Resource.ManufName);
+            var commonAppDataPath = Environment.GetFolderPath(SpecialFolder.CommonApplicationData);
+            var addInPath = Path.Combine(commonAppDataPath, "RalneRen Plugins", Resource.ManufName);
             return addInPath;
         }
 
         public static string GetUpdateFolder()
         {
-            var dateifad = GetDbFolder();
-            var addInPath = Path.Combine(dateifad, "update");
+            var dbFolder = GetDbFolder();
+            var updatePath = Path.Combine(dbFolder, "update");
 
-            if (!Directory.Exists(addInPath))
+            if (!Directory.Exists(updatePath))
             {
-                Directory.CreateDirectory(addInPath);
+                Directory.CreateDirectory(updatePath);
             }
 
-            return addInPath;
+            return updatePath;
         }
 
         /// <summary>

@@ -58,10 +58,10 @@ namespace Dial.Tgl.Plugin.Gui.Configuration
 
         protected override object GetInstance(Type service, string key)
         {
-            var locator = _container.Get(service, key);
-            if (locator != null)
+            var instance = _container.Get(service, key);
+            if (instance != null)
             {
-                return locator;
+                return instance;
             }
 
             throw new InvalidOperationException("Couldn't locate any instance");
@@ -107,8 +107,8 @@ namespace Dial.Tgl.Plugin.Gui.Configuration
 
         private string GetDbFilePath()
         {
-            var dateifad = GetFolderPath(SpecialFolder.CommonApplicationData);
-            var userPath = Path.Combine(dateifad, "RalneRen Plugins");
+            var commonAppDataPath = GetFolderPath(SpecialFolder.CommonApplicationData);
+            var userPath = Path.Combine(commonAppDataPath, "RalneRen Plugins");
             var manufPath = Path.Combine(userPath, Resource.ManufName);
             var resultPath = Path.Combine(manufPath, "Catalogue.talisys");
             return resultPath;

@@ -118,10 +118,10 @@ namespace Dial.Tgl.Plugin.Gui.ViewModels.Basic
 
         public UpdaterViewModel()
         {
-            CkeckForUpdate();
+            CheckForUpdate();
         }
 
-        public async void CkeckForUpdate()
+        public async void CheckForUpdate()
         {
             try
             {
@@ -135,8 +135,8 @@ namespace Dial.Tgl.Plugin.Gui.ViewModels.Basic
                                     && await IsDbUpdateNewerTimeStamp();
                 HasUpdateFound = _isPluginUpdate || _isDataBaseUpdate;
                 IsNoUpdateRequired = !HasUpdateFound;
-                Logger.Debug($"CkeckForUpdate.IsPluginUpdate: {_isPluginUpdate}");
-                Logger.Debug($"CkeckForUpdate.IsDataBaseUpdate: {_isDataBaseUpdate}");
+                Logger.Debug($"CheckForUpdate.IsPluginUpdate: {_isPluginUpdate}");
+                Logger.Debug($"CheckForUpdate.IsDataBaseUpdate: {_isDataBaseUpdate}");
             }
             catch (Exception e)
             {
@@ -161,8 +161,8 @@ namespace Dial.Tgl.Plugin.Gui.ViewModels.Basic
                     return checkSumMd5 != _dataBaseUpdateInfo.CheckSumMd5;
                 }
                 var jsonStr = File.ReadAllText(jsonFilePath);
-                var currenInfo = JsonConvert.DeserializeObject<UpdateInfo>(jsonStr);
-                return _dataBaseUpdateInfo.TimeStamp > currenInfo.TimeStamp;
+                var currentInfo = JsonConvert.DeserializeObject<UpdateInfo>(jsonStr);
+                return _dataBaseUpdateInfo.TimeStamp > currentInfo.TimeStamp;
             }
             catch (Exception e)
             {
