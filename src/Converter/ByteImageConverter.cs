@@ -16,9 +16,7 @@ namespace Dial.Tgl.Plugin.Gui.Converter
             biImg.StreamSource = ms;
             biImg.EndInit();
 
-            ImageSource imgSrc = biImg;
-
-            return imgSrc;
+            return biImg;
         }
     }
 }

@@ -13,7 +13,7 @@ namespace Dial.Tgl.Plugin.Gui.Model
             var g = material.ColorG*255;
             var b = material.ColorB*255;
 
-            return new SolidColorBrush(System.Windows.Media.Color.FromArgb((byte) a, (byte) r, (byte) g, (byte) b));
+            return new SolidColorBrush(Color.FromArgb((byte) a, (byte) r, (byte) g, (byte) b));
         }
     }
 }

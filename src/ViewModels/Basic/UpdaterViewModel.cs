@@ -43,10 +43,7 @@ namespace Dial.Tgl.Plugin.Gui.ViewModels.Basic
         {
             get
             {
-                var manufacturer = Resource.ManufName;
-                var s = Resource.UpdateUrlBase;
-                var result = string.Format(s, manufacturer);
-                return result;
+                return string.Format(Resource.UpdateUrlBase, Resource.ManufName);
             }
         }
 
@@ -54,8 +51,7 @@ namespace Dial.Tgl.Plugin.Gui.ViewModels.Basic
         {
             get
             {
-                var result = UpdateUrlBase + PluginUpdateInfoFileName;
-                return result;
+                return UpdateUrlBase + PluginUpdateInfoFileName;
             }
         }
 
@@ -63,8 +59,7 @@ namespace Dial.Tgl.Plugin.Gui.ViewModels.Basic
         {
             get
             {
-                var result = UpdateUrlBase + DatabaseUpdateInfoFileName;
-                return result;
+                return UpdateUrlBase + DatabaseUpdateInfoFileName;
             }
         }
 
@@ -156,8 +151,7 @@ namespace Dial.Tgl.Plugin.Gui.ViewModels.Basic
                 var jsonFilePath = Path.Combine(updateFolder, DatabaseUpdateInfoFileName);
                 if (!File.Exists(jsonFilePath))
                 {
-                    var md5 = await new HashCalc().GetCheckSumMd5(PersistenceService.DbFilePath);
-                    var checkSumMd5 = md5;
+                    var checkSumMd5 = await new HashCalc().GetCheckSumMd5(PersistenceService.DbFilePath);
                     return checkSumMd5 != _dataBaseUpdateInfo.CheckSumMd5;
                 }
                 var jsonStr = File.ReadAllText(jsonFilePath);
@@ -263,7 +257,7 @@ namespace Dial.Tgl.Plugin.Gui.ViewModels.Basic
 
             if (!result.IsValid)
             {
-                Logger.Error($"Invalid Download");
+                Logger.Error("Invalid Download");
                 throw new Exception("Invalid md5 hash");
             }
 

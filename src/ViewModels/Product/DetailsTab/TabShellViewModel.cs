@@ -22,7 +22,7 @@ namespace Dial.Tgl.Plugin.Gui.ViewModels.Product.DetailsTab
         {
             Items.Add(new TabBasicDataViewModel(dayLightSystem));
 
-            if (dayLightSystem is Data.Model.Article.LamellarSystem)
+            if (dayLightSystem is LamellarSystem)
             {
                 Items.Add(new TabLamellarViewModel(dayLightSystem as LamellarSystem));
             }
@@ -32,9 +32,9 @@ namespace Dial.Tgl.Plugin.Gui.ViewModels.Product.DetailsTab
                 Items.Add(new TabCurtainViewModel(dayLightSystem as CurtainSystem));
             }
 
-            if (dayLightSystem is Data.Model.Article.PrismaticGlassSystem)
+            if (dayLightSystem is PrismaticGlassSystem)
             {
-                Items.Add(new TabPrismGlassViewModel(dayLightSystem as Data.Model.Article.PrismaticGlassSystem));
+                Items.Add(new TabPrismGlassViewModel(dayLightSystem as PrismaticGlassSystem));
             }
 
             if (dayLightSystem is FilmSystem)

@@ -77,11 +77,11 @@ namespace Dial.Tgl.Plugin.Gui.ViewModels.Search.Hierarchy
                 var selectedArticle = (screen as PictureSearchViewModel).SelectedArticle;
                 using (new WaitCursor())
                 {
-                    var detailViewModel = new Product.DetailsShellViewModel(selectedArticle);
+                    var detailViewModel = new DetailsShellViewModel(selectedArticle);
                     ActivateItem(detailViewModel);
                 }
             }
-            if (screen is Product.DetailsShellViewModel)
+            if (screen is DetailsShellViewModel)
             {
                 ActivateItem(PictureSearchViewModel);
             }
